@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace SGM130_Configurator
+{
+    static class Program
+    {
+        /// <summary>
+        /// Главная точка входа для приложения.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must run before any window is created, or it throws InvalidOperationException.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Microsoft.Office.Interop.Excel;
+using System.Windows.Forms;
+using static System.Collections.Specialized.BitVector32;
+
+namespace SGM130_Configurator
+{
+    /// <summary>
+    /// None is 0, the default value. Inserting a member renumbers every member after it.
+    /// </summary>
+    public enum arval
+    {
+        None,
+        GazType,
+        UnitIzm,
+        AvrAbort,
+        TypeModule,
+        Status,
+        Gist_Zad,
+        Arhivate,
+        BaudRate,
+        TypeMAPModule,
+        Zavod,
+        NetOfMAP,
+        ADC
+    }
+}
