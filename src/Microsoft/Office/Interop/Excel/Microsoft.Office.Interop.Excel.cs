@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.Excel
     //     An object that represents either a border around a range or a  border around
     //     a part of a characters or shape attached to a drawing.
     [ComImport()]
-    [TypeIdentifier()]
     [Guid("00020854-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Border
@@ -61,7 +60,6 @@ namespace Microsoft.Office.Interop.Excel
     
     // Summary:
     //     Specifies the weight of the border.
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlBorderWeight")]
     public enum XlBorderWeight
     {
         
@@ -85,7 +83,6 @@ namespace Microsoft.Office.Interop.Excel
     // Summary:
     //     The collection of borders to apply to the specified range or table.
     [ComImport()]
-    [TypeIdentifier()]
     [Guid("00020855-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Borders : IEnumerable
@@ -109,7 +106,6 @@ namespace Microsoft.Office.Interop.Excel
     // Summary:
     //     Border index–specifies which border in a collection of borders that will be
     //     returned.
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlBordersIndex")]
     public enum XlBordersIndex
     {
         
@@ -155,7 +151,6 @@ namespace Microsoft.Office.Interop.Excel
     // Summary:
     //     Used to manipulate a range of cells on a worksheet.
     [ComImport()]
-    [TypeIdentifier()]
     [Guid("00020846-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Range : IEnumerable
@@ -200,8 +195,27 @@ namespace Microsoft.Office.Interop.Excel
     }
     
     // Summary:
+    //     Represents a worksheet.
+    [ComImport()]
+    [Guid("000208D8-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Worksheet
+    {
+        
+        // Summary:
+        //     Returns a Range object that represents all the cells on the worksheet. Read-only.
+        [DispId(238)]
+        Range Cells
+        {
+            [DispId(238)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+            get;
+        }
+    }
+    
+    // Summary:
     //     Specifies the style of the specified borders line.
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlLineStyle")]
     public enum XlLineStyle
     {
         
