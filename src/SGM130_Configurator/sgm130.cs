@@ -102,7 +102,7 @@ namespace SGM130_Configurator
                         NetConfig.netmask[2] = (byte)(rez_arr[7] >> 8); NetConfig.netmask[3] = (byte)rez_arr[7];
                         NetConfig.gateway[0] = (byte)(rez_arr[8] >> 8); NetConfig.gateway[1] = (byte)rez_arr[8];
                         NetConfig.gateway[2] = (byte)(rez_arr[9] >> 8); NetConfig.gateway[3] = (byte)rez_arr[9];
-                        NetConfig.http_port = (byte)rez_arr[10];
+                        NetConfig.http_port = (ushort)rez_arr[10];
                         NetConfig.tcpport = rez_arr[11];
                         NetConfig.udpport = rez_arr[12];
                     }
