@@ -434,7 +434,7 @@ namespace SGM130_Configurator
                     discret = chanals[nChanal].Parametrs[nParam].discret;//количество знаков после запятой
                     // "23.5" with discret 1 gives 235; the cast drops any remaining fraction, and
                     // parsing follows the current culture.
-                    rez[0] = (short)(float.Parse(textValue) * Math.Pow(10, discret));
+                    rez[0] = (short)(decimal.Parse(textValue) * (decimal)Math.Pow(10, discret));
                     break;
                 case arval.ADC:
                     if (Properties.Settings.Default.Signed)
@@ -462,8 +462,8 @@ namespace SGM130_Configurator
                     break;
                 case arval.Gist_Zad:
                     string[] vals = textValue.Split(';');
-                    rez[0] = (short)((int)(float.Parse(vals[1]) * 10) << 8);
-                    rez[0] |= (short)(int)(float.Parse(vals[0]) * 10);
+                    rez[0] = (short)((int)(decimal.Parse(vals[0]) * 10) << 8);
+                    rez[0] |= (short)(int)(decimal.Parse(vals[1]) * 10);
                     break;
                 case arval.NetOfMAP:
                     discret = chanals[nChanal].Parametrs[nParam].discret;//количество знаков после запятой
