@@ -28,6 +28,8 @@ namespace SGM130_Configurator
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.lblPort = new System.Windows.Forms.Label();
             this.cbPort = new System.Windows.Forms.ComboBox();
             this.lblBaud = new System.Windows.Forms.Label();
@@ -64,6 +66,19 @@ namespace SGM130_Configurator
             this.nudUdp = new System.Windows.Forms.NumericUpDown();
             this.btnNetRead = new System.Windows.Forms.Button();
             this.btnNetWrite = new System.Windows.Forms.Button();
+            this.tabChannels = new System.Windows.Forms.TabPage();
+            this.lblRange = new System.Windows.Forms.Label();
+            this.nudStart = new System.Windows.Forms.NumericUpDown();
+            this.lblRangeTo = new System.Windows.Forms.Label();
+            this.nudEnd = new System.Windows.Forms.NumericUpDown();
+            this.chkSigned = new System.Windows.Forms.CheckBox();
+            this.btnReadAll = new System.Windows.Forms.Button();
+            this.chkPoll = new System.Windows.Forms.CheckBox();
+            this.btnTok = new System.Windows.Forms.Button();
+            this.lblTok = new System.Windows.Forms.Label();
+            this.dgvChannels = new System.Windows.Forms.DataGridView();
+            this.colChannel = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.timerPoll = new System.Windows.Forms.Timer(this.components);
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             ((System.ComponentModel.ISupportInitialize)(this.nudAddress)).BeginInit();
@@ -75,6 +90,10 @@ namespace SGM130_Configurator
             ((System.ComponentModel.ISupportInitialize)(this.nudHttp)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudTcp)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudUdp)).BeginInit();
+            this.tabChannels.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudStart)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudEnd)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvChannels)).BeginInit();
             this.statusStrip.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -198,6 +217,7 @@ namespace SGM130_Configurator
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.tabControl.Controls.Add(this.tabNet);
+            this.tabControl.Controls.Add(this.tabChannels);
             this.tabControl.Location = new System.Drawing.Point(12, 76);
             this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
@@ -433,6 +453,173 @@ namespace SGM130_Configurator
             this.btnNetWrite.UseVisualStyleBackColor = true;
             this.btnNetWrite.Click += new System.EventHandler(this.btnNetWrite_Click);
             // 
+            // tabChannels
+            // 
+            this.tabChannels.Controls.Add(this.lblRange);
+            this.tabChannels.Controls.Add(this.nudStart);
+            this.tabChannels.Controls.Add(this.lblRangeTo);
+            this.tabChannels.Controls.Add(this.nudEnd);
+            this.tabChannels.Controls.Add(this.chkSigned);
+            this.tabChannels.Controls.Add(this.btnReadAll);
+            this.tabChannels.Controls.Add(this.chkPoll);
+            this.tabChannels.Controls.Add(this.btnTok);
+            this.tabChannels.Controls.Add(this.lblTok);
+            this.tabChannels.Controls.Add(this.dgvChannels);
+            this.tabChannels.Location = new System.Drawing.Point(4, 22);
+            this.tabChannels.Name = "tabChannels";
+            this.tabChannels.Padding = new System.Windows.Forms.Padding(3);
+            this.tabChannels.Size = new System.Drawing.Size(852, 424);
+            this.tabChannels.TabIndex = 1;
+            this.tabChannels.Text = "Каналы";
+            this.tabChannels.UseVisualStyleBackColor = true;
+            // 
+            // lblRange
+            // 
+            this.lblRange.AutoSize = true;
+            this.lblRange.Location = new System.Drawing.Point(6, 15);
+            this.lblRange.Name = "lblRange";
+            this.lblRange.Text = "Каналы с";
+            // 
+            // nudStart
+            // 
+            this.nudStart.Location = new System.Drawing.Point(65, 12);
+            this.nudStart.Maximum = new decimal(new int[] {
+            80,
+            0,
+            0,
+            0});
+            this.nudStart.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.nudStart.Name = "nudStart";
+            this.nudStart.Size = new System.Drawing.Size(45, 20);
+            this.nudStart.TabIndex = 0;
+            this.nudStart.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.nudStart.ValueChanged += new System.EventHandler(this.nudRange_ValueChanged);
+            // 
+            // lblRangeTo
+            // 
+            this.lblRangeTo.AutoSize = true;
+            this.lblRangeTo.Location = new System.Drawing.Point(118, 15);
+            this.lblRangeTo.Name = "lblRangeTo";
+            this.lblRangeTo.Text = "по";
+            // 
+            // nudEnd
+            // 
+            this.nudEnd.Location = new System.Drawing.Point(140, 12);
+            this.nudEnd.Maximum = new decimal(new int[] {
+            80,
+            0,
+            0,
+            0});
+            this.nudEnd.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.nudEnd.Name = "nudEnd";
+            this.nudEnd.Size = new System.Drawing.Size(45, 20);
+            this.nudEnd.TabIndex = 1;
+            this.nudEnd.Value = new decimal(new int[] {
+            16,
+            0,
+            0,
+            0});
+            this.nudEnd.ValueChanged += new System.EventHandler(this.nudRange_ValueChanged);
+            // 
+            // chkSigned
+            // 
+            this.chkSigned.AutoSize = true;
+            this.chkSigned.Location = new System.Drawing.Point(200, 13);
+            this.chkSigned.Name = "chkSigned";
+            this.chkSigned.TabIndex = 2;
+            this.chkSigned.Text = "АЦП со знаком";
+            this.chkSigned.UseVisualStyleBackColor = true;
+            this.chkSigned.CheckedChanged += new System.EventHandler(this.chkSigned_CheckedChanged);
+            // 
+            // btnReadAll
+            // 
+            this.btnReadAll.Image = global::SGM130_Configurator.Properties.Resources.ic_unarchive_black_24dp;
+            this.btnReadAll.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnReadAll.Location = new System.Drawing.Point(330, 6);
+            this.btnReadAll.Name = "btnReadAll";
+            this.btnReadAll.Size = new System.Drawing.Size(125, 32);
+            this.btnReadAll.TabIndex = 3;
+            this.btnReadAll.Text = "Считать все";
+            this.btnReadAll.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnReadAll.UseVisualStyleBackColor = true;
+            this.btnReadAll.Click += new System.EventHandler(this.btnReadAll_Click);
+            // 
+            // chkPoll
+            // 
+            this.chkPoll.AutoSize = true;
+            this.chkPoll.Location = new System.Drawing.Point(470, 13);
+            this.chkPoll.Name = "chkPoll";
+            this.chkPoll.TabIndex = 4;
+            this.chkPoll.Text = "Опрос";
+            this.chkPoll.UseVisualStyleBackColor = true;
+            this.chkPoll.CheckedChanged += new System.EventHandler(this.chkPoll_CheckedChanged);
+            // 
+            // btnTok
+            // 
+            this.btnTok.Location = new System.Drawing.Point(550, 6);
+            this.btnTok.Name = "btnTok";
+            this.btnTok.Size = new System.Drawing.Size(75, 32);
+            this.btnTok.TabIndex = 5;
+            this.btnTok.Text = "Ток";
+            this.btnTok.UseVisualStyleBackColor = true;
+            this.btnTok.Click += new System.EventHandler(this.btnTok_Click);
+            // 
+            // lblTok
+            // 
+            this.lblTok.AutoSize = true;
+            this.lblTok.Location = new System.Drawing.Point(635, 15);
+            this.lblTok.Name = "lblTok";
+            // 
+            // dgvChannels
+            // 
+            this.dgvChannels.AllowUserToAddRows = false;
+            this.dgvChannels.AllowUserToDeleteRows = false;
+            this.dgvChannels.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvChannels.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvChannels.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
+            this.dgvChannels.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvChannels.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colChannel});
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgvChannels.DefaultCellStyle = dataGridViewCellStyle1;
+            this.dgvChannels.Location = new System.Drawing.Point(6, 44);
+            this.dgvChannels.Name = "dgvChannels";
+            this.dgvChannels.RowHeadersVisible = false;
+            this.dgvChannels.Size = new System.Drawing.Size(840, 374);
+            this.dgvChannels.TabIndex = 6;
+            this.dgvChannels.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvChannels_CellEndEdit);
+            // 
+            // colChannel
+            // 
+            this.colChannel.HeaderText = "Канал";
+            this.colChannel.Name = "colChannel";
+            this.colChannel.ReadOnly = true;
+            // 
+            // timerPoll
+            // 
+            this.timerPoll.Interval = 1000;
+            this.timerPoll.Tick += new System.EventHandler(this.timerPoll_Tick);
+            // 
             // statusStrip
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -475,6 +662,11 @@ namespace SGM130_Configurator
             this.tabControl.ResumeLayout(false);
             this.tabNet.ResumeLayout(false);
             this.tabNet.PerformLayout();
+            this.tabChannels.ResumeLayout(false);
+            this.tabChannels.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nudStart)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudEnd)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvChannels)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudNetAddress)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudStatusPorts)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudConCOM2)).EndInit();
@@ -526,6 +718,19 @@ namespace SGM130_Configurator
         private System.Windows.Forms.NumericUpDown nudUdp;
         private System.Windows.Forms.Button btnNetRead;
         private System.Windows.Forms.Button btnNetWrite;
+        private System.Windows.Forms.TabPage tabChannels;
+        private System.Windows.Forms.Label lblRange;
+        private System.Windows.Forms.NumericUpDown nudStart;
+        private System.Windows.Forms.Label lblRangeTo;
+        private System.Windows.Forms.NumericUpDown nudEnd;
+        private System.Windows.Forms.CheckBox chkSigned;
+        private System.Windows.Forms.Button btnReadAll;
+        private System.Windows.Forms.CheckBox chkPoll;
+        private System.Windows.Forms.Button btnTok;
+        private System.Windows.Forms.Label lblTok;
+        private System.Windows.Forms.DataGridView dgvChannels;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colChannel;
+        private System.Windows.Forms.Timer timerPoll;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
     }
