@@ -1,29 +1,14 @@
-using System;
 using System.Net;
 using System.Net.Sockets;
 using Libra;
-using Modbus;
-using SGM130_Configurator;
 using Xunit;
 
 namespace SGM130.Tests
 {
-    [Collection("device")]
-    public class ConnectionTests : IDisposable
+    public class ConnectionTests : DeviceTests
     {
-        readonly DeviceFixture fx;
-        readonly modbus MB = new modbus();
-        readonly sgm130 device = new sgm130();
-
-        public ConnectionTests(DeviceFixture fx)
+        public ConnectionTests(DeviceFixture fx) : base(fx)
         {
-            this.fx = fx;
-            fx.Stub.Load("sgm130.regs");
-        }
-
-        public void Dispose()
-        {
-            MB.sp.Close();
         }
 
         [Theory]
@@ -33,7 +18,7 @@ namespace SGM130.Tests
         public void ConnectTellsKindAndReadsFirmware(int kind, bool map110)
         {
             fx.Stub.Registers[0] = (ushort)kind;
-            fx.Connect(MB, device, 1);
+            Connect(1);
             Assert.Equal(map110, device.MAP110);
             Assert.Equal("SIGMA130 v2.14", device.Read_version(MB));
         }
@@ -41,7 +26,7 @@ namespace SGM130.Tests
         [Fact]
         public void NetworkSettingsAreReadAndWrittenWithNewAddress()
         {
-            fx.Connect(MB, device, 1);
+            Connect(1);
             Assert.True(device.readnetinfo(MB, 1));
             Assert.Equal(new byte[] { 192, 168, 1, 100 }, device.NetConfig.lan_adr);
             Assert.Equal(new byte[] { 255, 255, 255, 0 }, device.NetConfig.netmask);
@@ -75,7 +60,7 @@ namespace SGM130.Tests
         [Fact]
         public void SilentDeviceGivesFalseAndStatus()
         {
-            fx.Connect(MB, device, 1);
+            Connect(1);
             short[] values = { 5 };
             Assert.False(MB.SendFc3(9, 0, 1, ref values, 3, "Тип"));
             Assert.Equal("Тип: нет ответа", MB.modbusStatus);

@@ -29,16 +29,6 @@ namespace SGM130.Tests
             Stub.Start(Port + ".dev", UdpPort);
         }
 
-        //подключение, как его делает MainForm
-        public void Connect(modbus MB, sgm130 device, byte address)
-        {
-            MB.sp.PortName = Port;
-            MB.sp.BaudRate = 9600;
-            MB.sp.Open();
-            device.NetConfig.mbadr = address;
-            device.read_type(MB, false);
-        }
-
         public void Dispose()
         {
             Stub.Stop();
@@ -49,5 +39,37 @@ namespace SGM130.Tests
     [CollectionDefinition("device")]
     public class DeviceCollection : ICollectionFixture<DeviceFixture>
     {
+    }
+
+    /// <summary>
+    /// modbus and sgm130 on the stand-in, reset to stubs/sgm130.regs before each test.
+    /// </summary>
+    [Collection("device")]
+    public abstract class DeviceTests : IDisposable
+    {
+        protected readonly DeviceFixture fx;
+        protected readonly modbus MB = new modbus();
+        protected readonly sgm130 device = new sgm130();
+
+        protected DeviceTests(DeviceFixture fx)
+        {
+            this.fx = fx;
+            fx.Stub.Load("sgm130.regs");
+        }
+
+        //подключение, как его делает MainForm
+        protected void Connect(byte address)
+        {
+            MB.sp.PortName = DeviceFixture.Port;
+            MB.sp.BaudRate = 9600;
+            MB.sp.Open();
+            device.NetConfig.mbadr = address;
+            device.read_type(MB, false);
+        }
+
+        public void Dispose()
+        {
+            MB.sp.Close();
+        }
     }
 }
