@@ -182,6 +182,7 @@ namespace Libra
 
         public bool test_udp(byte mbadres, string ip, int port, ref string result)
         {
+            UdpClient udp_temp = null;
             try
             {
                 byte[] data = new byte[1024];  // data stream buffer
@@ -190,7 +191,8 @@ namespace Libra
                 // The request is a Modbus TCP style frame sent over UDP. Bytes 0-1 are the
                 // transaction id, 2-3 the protocol id (0), and 4-5 the count of bytes that follow
                 // (6: unit id, function, start register, register count).
-                UdpClient udp_temp = new UdpClient(iP, port); // udp-client object
+                udp_temp = new UdpClient(iP, port); // udp-client object
+                udp_temp.Client.ReceiveTimeout = 1000; // a silent device gives false, not a hang
                 IPEndPoint end_point = new IPEndPoint(IPAddress.Parse(iP), port);  // universal ip
                 byte[] tel = new byte[12];   // modbus telegram
                 tel[0] = 1;  //short 
@@ -236,6 +238,7 @@ namespace Libra
 
                 return false;
             }
+            finally { if (udp_temp != null) udp_temp.Close(); }
         }
 
 

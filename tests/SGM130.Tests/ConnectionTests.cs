@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using Libra;
 using Xunit;
 
@@ -79,6 +80,14 @@ namespace SGM130.Tests
             using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 freePort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
             Assert.False(lib.test_udp(1, "127.0.0.1", freePort, ref result));
+
+            using (UdpClient silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                int silentPort = ((IPEndPoint)silent.Client.LocalEndPoint).Port;
+                Task<bool> probe = Task.Run(() => lib.test_udp(1, "127.0.0.1", silentPort, ref result));
+                Assert.True(probe.Wait(5000));
+                Assert.False(probe.Result);
+            }
         }
     }
 }
