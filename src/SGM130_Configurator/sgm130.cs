@@ -402,13 +402,13 @@ namespace SGM130_Configurator
                             rez_arr[12] = (short)NetConfig.udpport;
                             // Sent to adr, so a changed mbadr is written to the device at its
                             // current address.
-                            MB.SendFc16(adr, (ushort)(256), (ushort)13, rez_arr, "Сетевые настройки");
+                            if (!MB.SendFc16(adr, (ushort)(256), (ushort)13, rez_arr, "Сетевые настройки")) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
                         }
                         else
                         {
                             rez_arr[0] = (short)(NetConfig.baudrate);
                             rez_arr[1] = (short)(NetConfig.mbadr);
-                            MB.SendFc16(adr, (ushort)(256), (ushort)2, rez_arr, "Сетевые настройки");
+                            if (!MB.SendFc16(adr, (ushort)(256), (ushort)2, rez_arr, "Сетевые настройки")) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
                         }
                     }
                     else { state = "Ошибка записи сетевых настроек. Порт закрыт"; return false; }

@@ -49,6 +49,8 @@ namespace SGM130.Tests
             Assert.Equal(new byte[] { 10, 0, 0, 9 }, device.NetConfig.lan_adr);
             short[] values = new short[1];
             Assert.False(MB.SendFc3(1, 0, 1, ref values, 3, "Тип"));
+            Assert.False(device.writenetinfo(MB, 1));
+            Assert.Equal("Ошибка записи сетевых настроек.Сетевые настройки: нет ответа", device.state);
         }
 
         [Fact]
