@@ -118,8 +118,8 @@ namespace Libra
             }
             else if (lineType == ExcelLineType.Thick)
             {
-                lineStyle = Excell.XlLineStyle.xlDot;
-                lineWeight = Excell.XlBorderWeight.xlMedium;
+                lineStyle = Excell.XlLineStyle.xlContinuous;
+                lineWeight = Excell.XlBorderWeight.xlThick;
             }
             else if (lineType == ExcelLineType.None)
             {

@@ -73,6 +73,7 @@ namespace SGM130.Tests
         }
 
         [Theory]
+        [InlineData(libra.ExcelLineType.Thick, Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick)]
         [InlineData(libra.ExcelLineType.Double, Excel.XlLineStyle.xlDouble, Excel.XlBorderWeight.xlThick)]
         [InlineData(libra.ExcelLineType.None, Excel.XlLineStyle.xlLineStyleNone, Excel.XlBorderWeight.xlThin)]
         public void CellGetsFourEdges(libra.ExcelLineType type, Excel.XlLineStyle style, Excel.XlBorderWeight weight)
