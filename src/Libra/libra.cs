@@ -48,7 +48,7 @@ namespace Libra
 			///	converting value from seconds format to clock format :
 		    /// HH:MM:SS. To convert into clock format enough only
 		    /// remainders from dividing of the certain amount of seconds
-		    /// to 60 .
+		    /// to 60; the hours keep what is left, so 216000 gives 60:00:00.
 		    /// </summary>
 		    /// 
 		    /// <param name = "sec">Time interval in seconds</param>
@@ -67,7 +67,7 @@ namespace Libra
             min1 = sec % 60;
             sec = sec / 60;
 
-            hour1 = sec % 60;
+            hour1 = sec;
 
             return hour1.ToString("D2") + ":" + min1.ToString("D2") + ":" + sec1.ToString("D2");
         }
