@@ -366,7 +366,7 @@ namespace SGM130_Configurator
         public void read_type(Modbus.modbus MB, bool with_delay)
         {
             short[] rez_arr = new short[2];
-            Thread.Sleep(100);
+            if (with_delay) Thread.Sleep(100);
             MB.SendFc3(NetConfig.mbadr, (ushort)(0), 1, ref rez_arr, 3, "");
             // Register 0 equal to 4112 or 4352 means MAP110; any other value means SIGMA130.
             if (rez_arr[0] == 4112 || rez_arr[0] == 4352) MAP110 = true;
