@@ -382,6 +382,7 @@ namespace SGM130_Configurator
                     if (MB.sp.IsOpen)
                     {
                         short[] rez_arr = new short[13];
+                        bool written;
                         // Mirrors readnetinfo: 13 registers for SIGMA130, only baud rate and
                         // address for MAP110.
                         if (!MAP110)
@@ -402,14 +403,15 @@ namespace SGM130_Configurator
                             rez_arr[12] = (short)NetConfig.udpport;
                             // Sent to adr, so a changed mbadr is written to the device at its
                             // current address.
-                            if (!MB.SendFc16(adr, (ushort)(256), (ushort)13, rez_arr, "Сетевые настройки")) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
+                            written = MB.SendFc16(adr, (ushort)(256), (ushort)13, rez_arr, "Сетевые настройки");
                         }
                         else
                         {
                             rez_arr[0] = (short)(NetConfig.baudrate);
                             rez_arr[1] = (short)(NetConfig.mbadr);
-                            if (!MB.SendFc16(adr, (ushort)(256), (ushort)2, rez_arr, "Сетевые настройки")) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
+                            written = MB.SendFc16(adr, (ushort)(256), (ushort)2, rez_arr, "Сетевые настройки");
                         }
+                        if (!written) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
                     }
                     else { state = "Ошибка записи сетевых настроек. Порт закрыт"; return false; }
                 }
