@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO.Ports;
 using System.Net.Sockets;
 using System.Drawing;
-using Excell = Microsoft.Office.Interop.Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 using System.Net;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
@@ -82,20 +82,20 @@ namespace Libra
         /// <param name="_workSheet">The _work sheet.</param>
         public void SetCellBorders(int rowNumber, int columnNumber, ExcelLineType lineType, Microsoft.Office.Interop.Excel.Worksheet _workSheet)
         {
-            Excell.XlLineStyle lineStyle;
-            Excell.XlBorderWeight lineWeight;
+            Excel.XlLineStyle lineStyle;
+            Excel.XlBorderWeight lineWeight;
             setLineStyleAndWeight(lineType, out lineStyle, out lineWeight);
             // Only the four outer edges are set; diagonal and inside borders are left as they are.
-            Excell.Range FirstCell = (Excell.Range)_workSheet.Cells[rowNumber, columnNumber];
-            Excell.Borders border = FirstCell.Borders;
-            border[Excell.XlBordersIndex.xlEdgeTop].LineStyle = lineStyle;
-            border[Excell.XlBordersIndex.xlEdgeTop].Weight = lineWeight;
-            border[Excell.XlBordersIndex.xlEdgeBottom].LineStyle = lineStyle;
-            border[Excell.XlBordersIndex.xlEdgeBottom].Weight = lineWeight;
-            border[Excell.XlBordersIndex.xlEdgeLeft].LineStyle = lineStyle;
-            border[Excell.XlBordersIndex.xlEdgeLeft].Weight = lineWeight;
-            border[Excell.XlBordersIndex.xlEdgeRight].LineStyle = lineStyle;
-            border[Excell.XlBordersIndex.xlEdgeRight].Weight = lineWeight;
+            Excel.Range FirstCell = (Excel.Range)_workSheet.Cells[rowNumber, columnNumber];
+            Excel.Borders border = FirstCell.Borders;
+            border[Excel.XlBordersIndex.xlEdgeTop].LineStyle = lineStyle;
+            border[Excel.XlBordersIndex.xlEdgeTop].Weight = lineWeight;
+            border[Excel.XlBordersIndex.xlEdgeBottom].LineStyle = lineStyle;
+            border[Excel.XlBordersIndex.xlEdgeBottom].Weight = lineWeight;
+            border[Excel.XlBordersIndex.xlEdgeLeft].LineStyle = lineStyle;
+            border[Excel.XlBordersIndex.xlEdgeLeft].Weight = lineWeight;
+            border[Excel.XlBordersIndex.xlEdgeRight].LineStyle = lineStyle;
+            border[Excel.XlBordersIndex.xlEdgeRight].Weight = lineWeight;
         }
         #endregion
         #region setLineStyleAndWeight
@@ -105,35 +105,35 @@ namespace Libra
         /// <param name="lineType">Type of the line.</param>
         /// <param name="lineStyle">The line style.</param>
         /// <param name="lineWeight">The line weight.</param>
-        private void setLineStyleAndWeight(ExcelLineType lineType, out Excell.XlLineStyle lineStyle,
-            out Excell.XlBorderWeight lineWeight)
+        private void setLineStyleAndWeight(ExcelLineType lineType, out Excel.XlLineStyle lineStyle,
+            out Excel.XlBorderWeight lineWeight)
         {
             // The defaults, a continuous thin line, are what Normal and any unlisted value get.
-            lineStyle = Excell.XlLineStyle.xlContinuous;
-            lineWeight = Excell.XlBorderWeight.xlThin;
+            lineStyle = Excel.XlLineStyle.xlContinuous;
+            lineWeight = Excel.XlBorderWeight.xlThin;
             if (lineType == ExcelLineType.DotsSmall)
             {
-                lineStyle = Excell.XlLineStyle.xlDot;
-                lineWeight = Excell.XlBorderWeight.xlHairline;
+                lineStyle = Excel.XlLineStyle.xlDot;
+                lineWeight = Excel.XlBorderWeight.xlHairline;
             }
             else if (lineType == ExcelLineType.Thick)
             {
-                lineStyle = Excell.XlLineStyle.xlContinuous;
-                lineWeight = Excell.XlBorderWeight.xlThick;
+                lineStyle = Excel.XlLineStyle.xlContinuous;
+                lineWeight = Excel.XlBorderWeight.xlThick;
             }
             else if (lineType == ExcelLineType.None)
             {
                 // Only the style changes here; the weight stays thin.
-                lineStyle = Excell.XlLineStyle.xlLineStyleNone;
+                lineStyle = Excel.XlLineStyle.xlLineStyleNone;
             }
             else if (lineType == ExcelLineType.Double)
             {
-                lineStyle = Excell.XlLineStyle.xlDouble;
-                lineWeight = Excell.XlBorderWeight.xlThick;
+                lineStyle = Excel.XlLineStyle.xlDouble;
+                lineWeight = Excel.XlBorderWeight.xlThick;
             }
             else if (lineType == ExcelLineType.Dots)
             {
-                lineStyle = Excell.XlLineStyle.xlDot;
+                lineStyle = Excel.XlLineStyle.xlDot;
             }
 
         }
