@@ -185,15 +185,14 @@ namespace Libra
             UdpClient udp_temp = null;
             try
             {
-                byte[] data = new byte[1024];  // data stream buffer
+                byte[] data;  // data stream buffer
                 byte[] dat = new byte[4];  // data stream buffer
-                string iP = ip; // ip adress
                 // The request is a Modbus TCP style frame sent over UDP. Bytes 0-1 are the
                 // transaction id, 2-3 the protocol id (0), and 4-5 the count of bytes that follow
                 // (6: unit id, function, start register, register count).
-                udp_temp = new UdpClient(iP, port); // udp-client object
+                udp_temp = new UdpClient(ip, port); // udp-client object
                 udp_temp.Client.ReceiveTimeout = 1000; // a silent device gives false, not a hang
-                IPEndPoint end_point = new IPEndPoint(IPAddress.Parse(iP), port);  // universal ip
+                IPEndPoint end_point = new IPEndPoint(IPAddress.Parse(ip), port);  // universal ip
                 byte[] tel = new byte[12];   // modbus telegram
                 tel[0] = 1;  //short 
                 tel[1] = 5;
@@ -249,7 +248,7 @@ namespace Libra
         /// <returns>ip array</returns>
         public byte[] IPtoAByte(String ip)
         {
-            string[] buff_ip = new string[4];   // ip adress buffer
+            string[] buff_ip;   // ip adress buffer
             byte[] abuff_ip = new byte[4];   // ip adress buffer of arrays
 
 
