@@ -367,7 +367,7 @@ namespace SGM130_Configurator
         {
             short[] rez_arr = new short[2];
             if (with_delay) Thread.Sleep(100);
-            MB.SendFc3(NetConfig.mbadr, (ushort)(0), 1, ref rez_arr, 3, "");
+            MB.SendFc3(NetConfig.mbadr, 0, 1, ref rez_arr, 3, "");
             // Register 0 equal to 4112 or 4352 means MAP110; any other value means SIGMA130.
             if (rez_arr[0] == 4112 || rez_arr[0] == 4352) MAP110 = true;
             else MAP110 = false;
@@ -387,29 +387,29 @@ namespace SGM130_Configurator
                         // address for MAP110.
                         if (!MAP110)
                         {
-                            rez_arr[0] = (short)(NetConfig.baudrate);
-                            rez_arr[1] = (short)(NetConfig.mbadr);
-                            rez_arr[2] = (short)NetConfig.statusPorts;
-                            rez_arr[3] = (short)NetConfig.conCOM2;
+                            rez_arr[0] = NetConfig.baudrate;
+                            rez_arr[1] = NetConfig.mbadr;
+                            rez_arr[2] = NetConfig.statusPorts;
+                            rez_arr[3] = NetConfig.conCOM2;
                             // Two octets per register, high byte first: 192 and 168 give 0xC0A8.
-                            rez_arr[4] = (short)(NetConfig.lan_adr[0] << 8); rez_arr[4] |= (short)NetConfig.lan_adr[1];
-                            rez_arr[5] = (short)(NetConfig.lan_adr[2] << 8); rez_arr[5] |= (short)NetConfig.lan_adr[3];
-                            rez_arr[6] = (short)(NetConfig.netmask[0] << 8); rez_arr[6] |= (short)NetConfig.netmask[1];
-                            rez_arr[7] = (short)(NetConfig.netmask[2] << 8); rez_arr[7] |= (short)NetConfig.netmask[3];
-                            rez_arr[8] = (short)(NetConfig.gateway[0] << 8); rez_arr[8] |= (short)NetConfig.gateway[1];
-                            rez_arr[9] = (short)(NetConfig.gateway[2] << 8); rez_arr[9] |= (short)NetConfig.gateway[3];
+                            rez_arr[4] = (short)(NetConfig.lan_adr[0] << 8); rez_arr[4] |= NetConfig.lan_adr[1];
+                            rez_arr[5] = (short)(NetConfig.lan_adr[2] << 8); rez_arr[5] |= NetConfig.lan_adr[3];
+                            rez_arr[6] = (short)(NetConfig.netmask[0] << 8); rez_arr[6] |= NetConfig.netmask[1];
+                            rez_arr[7] = (short)(NetConfig.netmask[2] << 8); rez_arr[7] |= NetConfig.netmask[3];
+                            rez_arr[8] = (short)(NetConfig.gateway[0] << 8); rez_arr[8] |= NetConfig.gateway[1];
+                            rez_arr[9] = (short)(NetConfig.gateway[2] << 8); rez_arr[9] |= NetConfig.gateway[3];
                             rez_arr[10] = (short)NetConfig.http_port;
                             rez_arr[11] = (short)NetConfig.tcpport;
                             rez_arr[12] = (short)NetConfig.udpport;
                             // Sent to adr, so a changed mbadr is written to the device at its
                             // current address.
-                            written = MB.SendFc16(adr, (ushort)(256), (ushort)13, rez_arr, "Сетевые настройки");
+                            written = MB.SendFc16(adr, 256, 13, rez_arr, "Сетевые настройки");
                         }
                         else
                         {
-                            rez_arr[0] = (short)(NetConfig.baudrate);
-                            rez_arr[1] = (short)(NetConfig.mbadr);
-                            written = MB.SendFc16(adr, (ushort)(256), (ushort)2, rez_arr, "Сетевые настройки");
+                            rez_arr[0] = NetConfig.baudrate;
+                            rez_arr[1] = NetConfig.mbadr;
+                            written = MB.SendFc16(adr, 256, 2, rez_arr, "Сетевые настройки");
                         }
                         if (!written) { state = "Ошибка записи сетевых настроек." + MB.modbusStatus; return false; }
                     }
@@ -520,17 +520,11 @@ namespace SGM130_Configurator
         /// </summary>
         private ushort SignToUnsign(short val)
         {
-            ushort rez = 0;
-            byte[] t3 = BitConverter.GetBytes(val);
-            rez = BitConverter.ToUInt16(t3, 0);
-            return rez;
+            return BitConverter.ToUInt16(BitConverter.GetBytes(val), 0);
         }
         private short UnsignToSign(ushort val)
         {
-            short rez = 0;
-            byte[] t3 = BitConverter.GetBytes(val);
-            rez = BitConverter.ToInt16(t3, 0);
-            return rez;
+            return BitConverter.ToInt16(BitConverter.GetBytes(val), 0);
         }
     }
 }
