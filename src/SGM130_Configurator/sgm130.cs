@@ -477,22 +477,22 @@ namespace SGM130_Configurator
                 //если параметр выбран в побитовую маску, то сначала чтение битов, затем наложение маски, затем запись
                 if (chanals[nChanal].Parametrs[nParam].BMlen > 0)
                 {
-                    short[] t2 = new short[2];
+                    short[] old_arr = new short[2];
                     // Read-modify-write so only bits BMstart..BMstart+BMlen-1 change: BMstart 4,
                     // BMlen 3 gives mask 0x0070.
-                    if (MB.SendFc3(NetConfig.mbadr, (ushort)(chanals[nChanal].Parametrs[nParam].RegRead + nChanal * chanals[nChanal].Parametrs[nParam].Count_in_canal), 1, ref t2, 4, chanals[nChanal].Parametrs[nParam].NameField))
+                    if (MB.SendFc3(NetConfig.mbadr, (ushort)(chanals[nChanal].Parametrs[nParam].RegRead + nChanal * chanals[nChanal].Parametrs[nParam].Count_in_canal), 1, ref old_arr, 4, chanals[nChanal].Parametrs[nParam].NameField))
                     {
-                        short bt = 0;
+                        short mask = 0;
                         byte j = 0;
                         while (j < chanals[nChanal].Parametrs[nParam].BMlen)
                         {
-                            bt += (short)Math.Pow(2, j);
+                            mask += (short)Math.Pow(2, j);
                             j++;
                         }
-                        bt <<= chanals[nChanal].Parametrs[nParam].BMstart;
-                        t2[0] &= (short)(~bt);
-                        t2[0] |= (short)(rez[0] << chanals[nChanal].Parametrs[nParam].BMstart);
-                        rez[0] = t2[0];
+                        mask <<= chanals[nChanal].Parametrs[nParam].BMstart;
+                        old_arr[0] &= (short)(~mask);
+                        old_arr[0] |= (short)(rez[0] << chanals[nChanal].Parametrs[nParam].BMstart);
+                        rez[0] = old_arr[0];
                     }
                     else
                     { state = "Ошибка записи параметра " + chanals[nChanal].Parametrs[nParam].NameField + ". Ошибка при наложении битовой маски:" + MB.modbusStatus; return false; }
