@@ -1,7 +1,3 @@
-using Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
-using static System.Collections.Specialized.BitVector32;
-
 namespace SGM130_Configurator
 {
     /// <summary>
